@@ -125,33 +125,9 @@ namespace DraleNor.Admin
 
             try
             {
-                // The port is opened as 8 data bits, no parity, one stop bit, with the speed taken
-                // from the saved record.
-                using (var sp = new SerialPort(controller_rele.Port, controller_rele.BitsPerSecond, Parity.None, 8, StopBits.One))
-                {
-                    sp.Handshake = Handshake.None;
-                    sp.ReadTimeout = 1000;
-                    sp.WriteTimeout = 1000;
+                await ControllerReleLogic.Instance.OpenTurnstileAsync(controller_rele, delayMs, ct);
 
-                    sp.Open();
-
-                    // Secuencia para ABRIR
-                    byte[] openSeq = { 0xA0, 0x01, 0x01, 0xA2 };
-                    // The open frame goes out first, the close frame goes out after the delay, and
-                    // both use the same open port. Closing the port between them would need a
-                    // second Open and could fail after the turnstile is already open.
-                    sp.Write(openSeq, 0, openSeq.Length);
-
-                    // Espera (no bloquea el thread de UI)
-                    await Task.Delay(delayMs, ct);
-
-                    // Secuencia para CERRAR
-                    byte[] closeSeq = { 0xA0, 0x01, 0x00, 0xA1 };
-                    sp.Write(closeSeq, 0, closeSeq.Length);
-                }
-
-                // The success message comes only after the using block, so the port is already
-                // closed when it shows.
+                // The success message comes only after the port is closed again.
                 MessageBox.Show("Se envió la señal correctamente a la controladora", "Hecho", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }

@@ -89,7 +89,7 @@ namespace DraleNor.Admin
             this.DeleteBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.DeleteBtn.Font = new System.Drawing.Font("Gontserrat", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.DeleteBtn.ForeColor = System.Drawing.Color.White;
-            this.DeleteBtn.Image = global::recursos_imagenes.trash_icon_25;
+            this.DeleteBtn.Image = global::DraleNor.Admin.recursos_imagenes.trash_icon_25;
             this.DeleteBtn.Location = new System.Drawing.Point(6, 40);
             this.DeleteBtn.Name = "DeleteBtn";
             this.DeleteBtn.Size = new System.Drawing.Size(161, 39);
@@ -174,7 +174,7 @@ namespace DraleNor.Admin
             this.DeleteFromFaceReaderBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.DeleteFromFaceReaderBtn.Font = new System.Drawing.Font("Gontserrat", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.DeleteFromFaceReaderBtn.ForeColor = System.Drawing.Color.White;
-            this.DeleteFromFaceReaderBtn.Image = global::recursos_imagenes.trash_icon_25;
+            this.DeleteFromFaceReaderBtn.Image = global::DraleNor.Admin.recursos_imagenes.trash_icon_25;
             this.DeleteFromFaceReaderBtn.Location = new System.Drawing.Point(528, 42);
             this.DeleteFromFaceReaderBtn.Name = "DeleteFromFaceReaderBtn";
             this.DeleteFromFaceReaderBtn.Size = new System.Drawing.Size(161, 39);

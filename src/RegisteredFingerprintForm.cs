@@ -137,7 +137,7 @@ namespace DraleNor.Admin
             this.Cursor = Cursors.WaitCursor;
 
             // Inicializamos el objeto zkemkeeper
-            zkemkeeper.CZKEM czkem = (zkemkeeper.CZKEM)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00853A19-BD51-419B-9269-2DABE57EB61F")));
+            zkemkeeper.CZKEM czkem = new zkemkeeper.CZKEM();
 
             // Parámetros de conexión
             var address = selectedFaceReader.IpAddress;
@@ -229,7 +229,7 @@ namespace DraleNor.Admin
             if (result == System.Windows.Forms.DialogResult.Yes)
             {
                 // Inicializamos el objeto zkemkeeper
-                zkemkeeper.CZKEM czkem = (zkemkeeper.CZKEM)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00853A19-BD51-419B-9269-2DABE57EB61F")));
+                zkemkeeper.CZKEM czkem = new zkemkeeper.CZKEM();
 
                 // Same "Name - IP" parsing as the filter button; the chosen reader is looked up
                 // again here rather than reused from the last listing, so switching the combo

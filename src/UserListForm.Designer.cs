@@ -79,7 +79,7 @@ namespace DraleNor.Admin
             this.ExportSelectedUsersToSpeedface.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ExportSelectedUsersToSpeedface.Font = new System.Drawing.Font("Gontserrat", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ExportSelectedUsersToSpeedface.ForeColor = System.Drawing.Color.White;
-            this.ExportSelectedUsersToSpeedface.Image = global::DraleNor.Resources.recursos_imagenes.icons8_exportar_25;
+            this.ExportSelectedUsersToSpeedface.Image = global::DraleNor.Admin.recursos_imagenes.icons8_exportar_25;
             this.ExportSelectedUsersToSpeedface.Location = new System.Drawing.Point(574, 42);
             this.ExportSelectedUsersToSpeedface.Name = "ExportSelectedUsersToSpeedface";
             this.ExportSelectedUsersToSpeedface.Size = new System.Drawing.Size(256, 41);
@@ -96,7 +96,7 @@ namespace DraleNor.Admin
             this.ExportToSpeedfaceBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ExportToSpeedfaceBtn.Font = new System.Drawing.Font("Gontserrat", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ExportToSpeedfaceBtn.ForeColor = System.Drawing.Color.White;
-            this.ExportToSpeedfaceBtn.Image = global::DraleNor.Resources.recursos_imagenes.sincronizar_icon_25;
+            this.ExportToSpeedfaceBtn.Image = global::DraleNor.Admin.recursos_imagenes.sincronizar_icon_25;
             this.ExportToSpeedfaceBtn.Location = new System.Drawing.Point(246, 42);
             this.ExportToSpeedfaceBtn.Name = "ExportToSpeedfaceBtn";
             this.ExportToSpeedfaceBtn.Size = new System.Drawing.Size(322, 41);
@@ -138,7 +138,7 @@ namespace DraleNor.Admin
             this.RegisterFingerprintBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.RegisterFingerprintBtn.Font = new System.Drawing.Font("Gontserrat", 10.8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.RegisterFingerprintBtn.ForeColor = System.Drawing.Color.White;
-            this.RegisterFingerprintBtn.Image = global::DraleNor.Resources.recursos_imagenes.add_fingerprint_icon_25;
+            this.RegisterFingerprintBtn.Image = global::DraleNor.Admin.recursos_imagenes.add_fingerprint_icon_25;
             this.RegisterFingerprintBtn.Location = new System.Drawing.Point(4, 42);
             this.RegisterFingerprintBtn.Name = "RegisterFingerprintBtn";
             this.RegisterFingerprintBtn.Size = new System.Drawing.Size(236, 41);

@@ -145,14 +145,7 @@ namespace DraleNor.Admin
                     MessageBox.Show("Por favor, proporcione los datos del API", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // Abrir el formulario de ajustes
-                    SettingsForm settingsForm = new SettingsForm();
-                    _mainForm.PanelMain.Controls.Clear();
-                    settingsForm.TopLevel = false;
-                    settingsForm.FormBorderStyle = FormBorderStyle.None;
-                    settingsForm.Dock = DockStyle.Fill;
-                    _mainForm.PanelMain.Controls.Add(settingsForm);
-                    _mainForm.PanelMain.Tag = settingsForm;
-                    settingsForm.Show();
+                    _mainForm.OpenForm(new SettingsForm());
                     return;
                 }
 
@@ -385,6 +378,18 @@ namespace DraleNor.Admin
 
                     if (response.IsSuccessStatusCode)
                     {
+                        // Copia local de la huella, la que usa el control de acceso; reemplaza la anterior.
+                        foreach (var anterior in UserLogic.Instance.UserList().Where(u => u.UUID == usuario.UUID))
+                            UserLogic.Instance.Delete(anterior);
+                        UserLogic.Instance.Save(new User
+                        {
+                            UUID = usuario.UUID,
+                            Username = usuario.Usuario,
+                            FirstName = usuario.Nombre,
+                            LastName = usuario.Apellido,
+                            FingerprintBase64 = Convert.ToBase64String(streamHuella),
+                            UserType = _user_type
+                        });
                         MessageBox.Show("Huella registrada correctamente", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         // Reloading rebuilds the columns and binds the full list again, so any
                         // active search filter is dropped.

@@ -4,6 +4,8 @@ using System.Configuration;
 using System.Data;
 using System.Data.SQLite;
 using System.IO.Ports;
+using System.Threading;
+using System.Threading.Tasks;
 using DraleNor.Admin.Model;
 
 namespace DraleNor.Admin.Logic
@@ -357,6 +359,38 @@ namespace DraleNor.Admin.Logic
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// Abre el torniquete: envía la secuencia para abrir, espera y envía la secuencia para cerrar por el
+        /// puerto serie de la controladora.
+        /// </summary>
+        public async Task OpenTurnstileAsync(ControllerRele controller_rele, int delayMs = 1000, CancellationToken ct = default)
+        {
+            // The port is opened as 8 data bits, no parity, one stop bit, with the speed taken
+            // from the saved record.
+            using (var sp = new SerialPort(controller_rele.Port, controller_rele.BitsPerSecond, Parity.None, 8, StopBits.One))
+            {
+                sp.Handshake = Handshake.None;
+                sp.ReadTimeout = 1000;
+                sp.WriteTimeout = 1000;
+
+                sp.Open();
+
+                // Secuencia para ABRIR
+                byte[] openSeq = { 0xA0, 0x01, 0x01, 0xA2 };
+                // The open frame goes out first, the close frame goes out after the delay, and
+                // both use the same open port. Closing the port between them would need a
+                // second Open and could fail after the turnstile is already open.
+                sp.Write(openSeq, 0, openSeq.Length);
+
+                // Espera (no bloquea el thread de UI)
+                await Task.Delay(delayMs, ct);
+
+                // Secuencia para CERRAR
+                byte[] closeSeq = { 0xA0, 0x01, 0x00, 0xA1 };
+                sp.Write(closeSeq, 0, closeSeq.Length);
+            }
         }
 
         /// <summary>

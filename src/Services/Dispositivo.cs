@@ -12,6 +12,22 @@ namespace DraleNor.Admin.Services
         public CZKEM Device { get; }
         public bool Conectado { get; private set; }
 
+        public Dispositivo(string ip)
+        {
+            IP = ip;
+            Device = new CZKEM();
+        }
+
+        /// <summary>
+        /// Se conecta al lector con su clave de comunicación.
+        /// </summary>
+        public bool Conectar(int port, int commKey)
+        {
+            Device.SetCommPassword(commKey);
+            Conectado = Device.Connect_Net(IP, port);
+            return Conectado;
+        }
+
         public void Desconectar()
         {
             // Guard makes repeated calls harmless: a second call does nothing.

@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DraleNor.Admin.Tests
+{
+    /// <summary>
+    /// Drives the program's forms as a person would: on a UI thread of its own, clicking buttons and
+    /// answering message boxes (Yes, unless a test says otherwise), with the texts they showed kept.
+    /// </summary>
+    internal static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+        public static DialogResult Answer = DialogResult.Yes;
+        private static readonly List<(Type type, Action<Form> action)> Scripts = new List<(Type, Action<Form>)>();
+
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            Directory.CreateDirectory(Readers.Folder);
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => Tick();
+                timer.Start();
+                try { body(); }
+                catch (Exception ex) { error = ex; }
+                timer.Stop();
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Close();
+                    form.Dispose();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            Messages.Clear();
+            Scripts.Clear();
+            Answer = DialogResult.Yes;
+            thread.Start();
+            thread.Join();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>
+        /// Runs the action once, as soon as a form of type T is open (a modal one included).
+        /// </summary>
+        public static void When<T>(Action<T> action) where T : Form
+        {
+            Scripts.Add((typeof(T), form => action((T)form)));
+        }
+
+        private static void Tick()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    if (!form.Visible) continue;
+                    Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                    form.DialogResult = Answer;
+                    continue;
+                }
+                var script = Scripts.FirstOrDefault(s => s.type.IsInstanceOfType(form));
+                if (script.action != null && form.Visible)
+                {
+                    Scripts.Remove(script);
+                    script.action(form);
+                }
+            }
+        }
+
+        public static void WaitFor(Func<bool> condition, string what, int timeoutMs = 20000)
+        {
+            var until = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                if (DateTime.Now > until) throw new TimeoutException("Timed out waiting for " + what + ". Messages: " + string.Join(" | ", Messages));
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        public static void WaitForMessage(string text) => WaitFor(() => Messages.Any(m => m.Contains(text)), "message '" + text + "'");
+
+        public static T Find<T>(Control root, string name) where T : Control => (T)root.Controls.Find(name, true).Single();
+
+        public static void Click(Control root, string button) => Find<Button>(root, button).PerformClick();
+
+        public static void Type(Control root, string textBox, string text) => Find<Control>(root, textBox).Text = text;
+
+        public static T Show<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// Logs in through the login window with the seeded administrator and gives the main window.
+        /// </summary>
+        public static MainForm LogIn(LoginForm login = null)
+        {
+            login = login ?? Show(new LoginForm());
+            Type(login, "UsernameTextBox", "admin");
+            Type(login, "PasswordTextBox", "admin");
+            Click(login, "LoginBtn");
+            return Application.OpenForms.OfType<MainForm>().Single();
+        }
+
+        public static DataGridView Grid(Control root, string name) => Find<DataGridView>(root, name);
+
+        public static List<string> Column(DataGridView grid, string column) =>
+            grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells[column].FormattedValue)).ToList();
+
+        public static void Select(DataGridView grid, string column, string value)
+        {
+            var row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].FormattedValue) == value);
+            grid.CurrentCell = row.Cells[column];
+            row.Selected = true;
+        }
+    }
+
+    /// <summary>
+    /// The program's own database, emptied and prepared again by the program for each test.
+    /// </summary>
+    internal static class Db
+    {
+        public static void Reset()
+        {
+            using (var cnx = new SQLiteConnection(ConfigurationManager.ConnectionStrings["cadena"].ConnectionString))
+            {
+                cnx.Open();
+                foreach (var table in new[] { "Api", "CompanyData", "ControllerRele", "FaceReader", "UserAdmin", "User" })
+                    new SQLiteCommand("DROP TABLE IF EXISTS " + table, cnx).ExecuteNonQuery();
+            }
+            Program.PrepareDatabase();
+        }
+    }
+
+    /// <summary>
+    /// A stand-in program started for one test: the gateway API or the face reader device.
+    /// </summary>
+    internal class StandIn : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        private readonly Process _process;
+        public int Port { get; }
+
+        private StandIn(string file, string arguments)
+        {
+            _process = Process.Start(new ProcessStartInfo(file, arguments)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            string first = _process.StandardOutput.ReadLine() ?? throw new InvalidOperationException(file + " did not start");
+            Port = int.Parse(first.Substring(first.LastIndexOf(':') + 1));
+        }
+
+        public const string GatewayKey = "clave-pruebas";
+
+        public static StandIn Gateway() =>
+            new StandIn("python3", $"\"{Path.Combine(Root, "stubs", "gateway", "gateway.py")}\" --port 0 --key {GatewayKey}");
+
+        public static StandIn FaceReader(int commKey = 0) =>
+            new StandIn("mono", $"\"{Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceReaderDevice.exe")}\" --port 0 --key {commKey}");
+
+        /// <summary>
+        /// A command on the face reader device's console, and its answer.
+        /// </summary>
+        public string Command(string line)
+        {
+            _process.StandardInput.WriteLine(line);
+            return _process.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited) _process.Kill();
+            _process.WaitForExit();
+        }
+
+        private static string FindRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "stubs"))) dir = dir.Parent;
+            return dir.FullName;
+        }
+    }
+
+    /// <summary>
+    /// A turnstile relay on a serial line: the controller's port is one end of a socat pseudo-terminal
+    /// pair, and the frames are read at the other.
+    /// </summary>
+    internal class Relay : IDisposable
+    {
+        private readonly Process _socat;
+        private readonly SerialPort _peer;
+        public string Port { get; }
+
+        public Relay()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Port = Path.Combine(dir, "controller");
+            string peer = Path.Combine(dir, "relay");
+            _socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Port} pty,raw,echo=0,link={peer}") { UseShellExecute = false });
+            var until = DateTime.Now.AddSeconds(5);
+            while (!(File.Exists(Port) && File.Exists(peer)) && DateTime.Now < until) Thread.Sleep(20);
+            _peer = new SerialPort(peer, 9600) { ReadTimeout = 200 };
+            _peer.Open();
+        }
+
+        /// <summary>
+        /// The bytes that reached the relay so far.
+        /// </summary>
+        public string Received()
+        {
+            var bytes = new List<byte>();
+            try
+            {
+                while (true) bytes.Add((byte)_peer.ReadByte());
+            }
+            catch (TimeoutException) { }
+            return BitConverter.ToString(bytes.ToArray());
+        }
+
+        public void Dispose()
+        {
+            _peer.Close();
+            _socat.Kill();
+            _socat.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// The fingerprint readers of the stand-in SDK: one folder each, in a folder of the test run.
+    /// </summary>
+    internal static class Readers
+    {
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "readers-" + Guid.NewGuid().ToString("N"));
+
+        static Readers()
+        {
+            Directory.CreateDirectory(Folder);
+            Environment.SetEnvironmentVariable("DPFP_READERS", Folder);
+        }
+
+        public static void Touch(string serial, byte[] finger)
+        {
+            string reader = Path.Combine(DPFP.Capture.Capture.ReadersFolder, serial);
+            Directory.CreateDirectory(reader);
+            string file = Path.Combine(DPFP.Capture.Capture.ReadersFolder, Guid.NewGuid().ToString("N"));
+            File.WriteAllBytes(file, finger);
+            File.Move(file, Path.Combine(reader, Path.GetFileName(file)));
+        }
+
+        /// <summary>
+        /// Touches the reader and waits, pumping the UI, until the touch is taken.
+        /// </summary>
+        public static void TouchAndWait(string serial, byte[] finger)
+        {
+            Touch(serial, finger);
+            string reader = Path.Combine(DPFP.Capture.Capture.ReadersFolder, serial);
+            Ui.WaitFor(() => Directory.GetFiles(reader).Length == 0, "the reader to take the touch");
+        }
+
+        public static byte[] Finger(int seed) => Enumerable.Range(0, 256).Select(i => (byte)(i * seed + seed)).ToArray();
+    }
+}
