@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SQLite;
@@ -26,31 +27,58 @@ namespace DraleNor.Admin.Tests
         public static DialogResult Answer = DialogResult.Yes;
         private static readonly List<(Type type, Action<Form> action)> Scripts = new List<(Type, Action<Form>)>();
 
-        public static void Run(Action body)
+        // Mono's Windows Forms posts every continuation to the first thread that used it, so all the
+        // tests share one UI thread, which pumps messages while it waits for work.
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        private static Exception _uiError;
+
+        static Ui()
         {
-            Exception error = null;
             Directory.CreateDirectory(Readers.Folder);
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                Application.ThreadException += (s, e) => _uiError = _uiError ?? e.Exception;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => Tick();
                 timer.Start();
+                while (true)
+                {
+                    if (Work.TryTake(out var work, 20)) work();
+                    else Application.DoEvents();
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Runs the test's body on the UI thread; a failure in a script or in a form's event handler
+        /// fails the test too.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            Messages.Clear();
+            Scripts.Clear();
+            Answer = DialogResult.Yes;
+            _uiError = null;
+            Work.Add(() =>
+            {
                 try { body(); }
                 catch (Exception ex) { error = ex; }
-                timer.Stop();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     form.Close();
                     form.Dispose();
                 }
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            Messages.Clear();
-            Scripts.Clear();
-            Answer = DialogResult.Yes;
-            thread.Start();
-            thread.Join();
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("The test's forms are still busy. Messages: " + string.Join(" | ", Messages));
+            error = _uiError ?? error;
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -76,8 +104,17 @@ namespace DraleNor.Admin.Tests
                 var script = Scripts.FirstOrDefault(s => s.type.IsInstanceOfType(form));
                 if (script.action != null && form.Visible)
                 {
+                    // Posted, so that message boxes are still answered while the script runs.
                     Scripts.Remove(script);
-                    script.action(form);
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        try { script.action(form); }
+                        catch (Exception ex)
+                        {
+                            _uiError = _uiError ?? ex;
+                            form.Close();
+                        }
+                    }));
                 }
             }
         }
@@ -119,6 +156,15 @@ namespace DraleNor.Admin.Tests
             Click(login, "LoginBtn");
             return Application.OpenForms.OfType<MainForm>().Single();
         }
+
+        public static void PressEnter(Control control) =>
+            control.GetType().GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(Keys.Enter) });
+
+        /// <summary>
+        /// Saves the gateway stand-in's address and key as the program's API settings.
+        /// </summary>
+        public static void UseGateway(StandIn gateway, string key = StandIn.GatewayKey) =>
+            Logic.APILogic.Instance.Save(new Model.API { UrlGateway = "localhost:" + gateway.Port, ApiKey = key });
 
         public static DataGridView Grid(Control root, string name) => Find<DataGridView>(root, name);
 
@@ -210,6 +256,7 @@ namespace DraleNor.Admin.Tests
     {
         private readonly Process _socat;
         private readonly SerialPort _peer;
+        private readonly List<byte> _received = new List<byte>();
         public string Port { get; }
 
         public Relay()
@@ -230,14 +277,15 @@ namespace DraleNor.Admin.Tests
         /// </summary>
         public string Received()
         {
-            var bytes = new List<byte>();
             try
             {
-                while (true) bytes.Add((byte)_peer.ReadByte());
+                while (true) _received.Add((byte)_peer.ReadByte());
             }
             catch (TimeoutException) { }
-            return BitConverter.ToString(bytes.ToArray());
+            return BitConverter.ToString(_received.ToArray());
         }
+
+        public const string OpenThenClose = "A0-01-01-A2-A0-01-00-A1";
 
         public void Dispose()
         {
@@ -277,6 +325,19 @@ namespace DraleNor.Admin.Tests
             Touch(serial, finger);
             string reader = Path.Combine(DPFP.Capture.Capture.ReadersFolder, serial);
             Ui.WaitFor(() => Directory.GetFiles(reader).Length == 0, "the reader to take the touch");
+        }
+
+        /// <summary>
+        /// The template that the reader's enrollment makes of this finger.
+        /// </summary>
+        public static string TemplateOf(byte[] finger)
+        {
+            var features = new DPFP.FeatureSet();
+            var feedback = DPFP.Capture.CaptureFeedback.None;
+            new DPFP.Processing.FeatureExtraction().CreateFeatureSet(new DPFP.Sample(finger), DPFP.Processing.DataPurpose.Enrollment, ref feedback, ref features);
+            var enrollment = new DPFP.Processing.Enrollment();
+            while (enrollment.TemplateStatus == DPFP.Processing.Enrollment.Status.Insufficient) enrollment.AddFeatures(features);
+            return Convert.ToBase64String(enrollment.Template.Bytes);
         }
 
         public static byte[] Finger(int seed) => Enumerable.Range(0, 256).Select(i => (byte)(i * seed + seed)).ToArray();
