@@ -106,6 +106,20 @@ namespace DraleNor.Admin.Tests
                 });
                 Assert.Equal(new[] { "LECTOR-7", "" }, Ui.Column(grid, "FingerprintReaderSerial"));
 
+                // One fingerprint reader opens one controller's turnstile.
+                Link("Salida", "link", select =>
+                {
+                    Ui.When<EnrollFingerprintReaderForm>(enroll =>
+                    {
+                        Readers.Touch("LECTOR-7", Readers.Finger(1));
+                        Ui.WaitFor(() => Ui.Find<Label>(enroll, "FingerprintReaderStateLabel").Text == "Estado: error", "the refusal");
+                        Assert.Equal("El lector ya se encuentra vinculado a otra controladora.", Ui.Find<RichTextBox>(enroll, "RichMessageBox").Text);
+                        Ui.Click(enroll, "closeBtn");
+                    });
+                    Ui.Click(select, "FingerprintReaderBtn");
+                });
+                Assert.Equal(new[] { "LECTOR-7", "" }, Ui.Column(grid, "FingerprintReaderSerial"));
+
                 Link("Entrada", "link", select =>
                 {
                     Ui.Click(select, "BarcodeReaderBtn");

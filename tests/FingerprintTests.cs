@@ -50,13 +50,19 @@ namespace DraleNor.Admin.Tests
                     Assert.Equal((AnaUuid, "ana.torres", "Ana", "Torres", "client"), (local.UUID, local.Username, local.FirstName, local.LastName, local.UserType));
                     Assert.Equal(Readers.TemplateOf(finger), local.FingerprintBase64);
 
-                    // A member that already has one is asked before it is replaced.
-                    Ui.Answer = DialogResult.No;
+                    // A member that already has one is asked before it is replaced, here and locally.
                     Ui.Select(grid, "Nombre", "Ana");
+                    Ui.When<CaptureFingerprintForm>(capture =>
+                    {
+                        for (int i = 0; i < Enrollment.SamplesNeeded; i++)
+                            Readers.TouchAndWait("LECTOR-1", Readers.Finger(4));
+                        Ui.WaitFor(() => Ui.Messages.Count(m => m == "Huella registrada correctamente") == 2, "the second registration");
+                        capture.Close();
+                    });
                     Ui.Click(clients, "RegisterFingerprintBtn");
-                    Assert.Contains("ya tiene una huella registrada", Ui.Messages.Last());
-                    Assert.Empty(Application.OpenForms.OfType<CaptureFingerprintForm>());
-                    Ui.Answer = DialogResult.Yes;
+                    Assert.Contains("ya tiene una huella registrada. ¿Deseas reemplazarla?", Ui.Messages[1]);
+                    local = Assert.Single(UserLogic.Instance.UserList());
+                    Assert.Equal(Readers.TemplateOf(Readers.Finger(4)), local.FingerprintBase64);
 
                     Ui.Click(main, "RegisteredFingerprintBtn");
                     var registered = (Form)main.PanelMain.Tag;
