@@ -257,14 +257,14 @@ namespace DraleNor.Admin.Tests
         private readonly Process _socat;
         private readonly SerialPort _peer;
         private readonly List<byte> _received = new List<byte>();
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N"));
         public string Port { get; }
 
         public Relay()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "relay-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Port = Path.Combine(dir, "controller");
-            string peer = Path.Combine(dir, "relay");
+            Directory.CreateDirectory(_folder);
+            Port = Path.Combine(_folder, "controller");
+            string peer = Path.Combine(_folder, "relay");
             _socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={Port} pty,raw,echo=0,link={peer}") { UseShellExecute = false });
             var until = DateTime.Now.AddSeconds(5);
             while (!(File.Exists(Port) && File.Exists(peer)) && DateTime.Now < until) Thread.Sleep(20);
@@ -292,6 +292,7 @@ namespace DraleNor.Admin.Tests
             _peer.Close();
             _socat.Kill();
             _socat.WaitForExit();
+            Directory.Delete(_folder, true);
         }
     }
 
