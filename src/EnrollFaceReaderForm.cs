@@ -41,10 +41,9 @@ namespace DraleNor.Admin
             }
 
             this.Cursor = Cursors.WaitCursor;
-            var czkem = new zkemkeeper.CZKEM();
+            var dispositivo = new Services.Dispositivo(faceReader.IpAddress);
             int machineNumber = 1;
-            czkem.SetCommPassword(faceReader.CommKey);
-            if (!czkem.Connect_Net(faceReader.IpAddress, faceReader.Port))
+            if (!dispositivo.Conectar(faceReader.Port, faceReader.CommKey))
             {
                 this.Cursor = Cursors.Arrow;
                 MessageBox.Show("No fue posible conectarse al lector " + faceReader.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -59,7 +58,7 @@ namespace DraleNor.Admin
                 // The reader numbers its users with digits only (RegisteredFingerprintForm reads them back as int).
                 if (!int.TryParse(user.ExternalID, out _))
                     skipped++;
-                else if (czkem.SSR_SetUserInfo(machineNumber, user.ExternalID, (user.Nombre + " " + user.Apellido).Trim(), "", 0, true))
+                else if (dispositivo.Device.SSR_SetUserInfo(machineNumber, user.ExternalID, (user.Nombre + " " + user.Apellido).Trim(), "", 0, true))
                     exported++;
                 else
                     failed++;
@@ -69,8 +68,8 @@ namespace DraleNor.Admin
                 ProgressLabel.Refresh();
             }
 
-            czkem.RefreshData(machineNumber);
-            czkem.Disconnect();
+            dispositivo.Device.RefreshData(machineNumber);
+            dispositivo.Desconectar();
             this.Cursor = Cursors.Arrow;
 
             SummaryTextBox.Text = $"Usuarios exportados: {exported}\nOmitidos (sin ID externo numérico): {skipped}\nCon error: {failed}";
