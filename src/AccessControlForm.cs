@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DraleNor.Admin.Logic;
@@ -21,7 +22,8 @@ namespace DraleNor.Admin
     {
         private readonly HttpClient _httpClient = new HttpClient();
         private readonly List<Dispositivo> _faceReaders = new List<Dispositivo>();
-        private string _readerSerial;
+        // The serial of the reader that produced each sample; Process runs later, on another thread.
+        private readonly ConditionalWeakTable<DPFP.Sample, string> _readerSerials = new ConditionalWeakTable<DPFP.Sample, string>();
 
         public AccessControlForm()
         {
@@ -56,7 +58,7 @@ namespace DraleNor.Admin
 
         public override void OnComplete(object Capture, string ReaderSerialNumber, DPFP.Sample Sample)
         {
-            _readerSerial = ReaderSerialNumber;
+            _readerSerials.Add(Sample, ReaderSerialNumber);
             base.OnComplete(Capture, ReaderSerialNumber, Sample);
         }
 
@@ -68,6 +70,7 @@ namespace DraleNor.Admin
             if (features == null)
                 return;
 
+            _readerSerials.TryGetValue(Sample, out string readerSerial);
             var verification = new DPFP.Verification.Verification();
             var result = new DPFP.Verification.Verification.Result();
             var user = UserLogic.Instance.UserList().FirstOrDefault(u =>
@@ -79,7 +82,7 @@ namespace DraleNor.Admin
             if (user == null)
                 ShowUserDoesNotExists();
             else
-                _ = CheckInAsync(u => u.UUID == user.UUID, ControllerReleLogic.Instance.GetControllerByFingerprintReaderSerial(_readerSerial));
+                _ = CheckInAsync(u => u.UUID == user.UUID, ControllerReleLogic.Instance.GetControllerByFingerprintReaderSerial(readerSerial));
         }
 
         private void MembershipCodeTextBox_KeyDown(object sender, KeyEventArgs e)

@@ -2,6 +2,7 @@ using DraleNor.Admin.Logic;
 using DraleNor.Admin.Model;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -89,9 +90,7 @@ namespace DraleNor.Admin
                   MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     UserLogic.Instance.Delete(item);
-                    // Rebinds the grid to fresh data but leaves origialFingerprintList as it was,
-                    // so the search can still show the deleted member.
-                    DataGridUsers.DataSource = UserLogic.Instance.UserList();
+                    ShowRegisteredFingerprint();
                 }
             }
         }
@@ -120,10 +119,15 @@ namespace DraleNor.Admin
 
         private void FilterByFaceReaderBtn_Click(object sender, EventArgs e)
         {
-            // The combo item text is "Name - IP", so element [1] of the split on '-' is the IP
-            // only when the reader name has no hyphen; a name with one shifts the IP to a later
-            // element. With no reader selected SelectedItem is null and this line throws.
-            string ipAddress = FaceReaderComboBox.SelectedItem.ToString().Split('-')[1].Trim();
+            if (FaceReaderComboBox.SelectedItem == null || !FaceReaderComboBox.Enabled)
+            {
+                MessageBox.Show("Selecciona un lector facial.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            // The combo item text is "Name - IP"; the IP is the part after the last '-', since
+            // the reader name may hold hyphens too.
+            string ipAddress = FaceReaderComboBox.SelectedItem.ToString().Split('-').Last().Trim();
 
             var faceReader = new Model.FaceReader
             {
@@ -200,7 +204,8 @@ namespace DraleNor.Admin
                     }
                 }
 
-                // Asignamos la tabla con usuarios al DataGridView
+                // Asignamos la tabla con usuarios al DataGridView, sin las columnas de una búsqueda
+                FaceReaderDataGrid.Columns.Clear();
                 FaceReaderDataGrid.DataSource = tablaUsuarios;
 
                 // Desconectar
@@ -221,6 +226,12 @@ namespace DraleNor.Admin
                 return;
             }
 
+            if (FaceReaderComboBox.SelectedItem == null || !FaceReaderComboBox.Enabled)
+            {
+                MessageBox.Show("Selecciona un lector facial.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
             // The wait cursor is set before the confirmation box, so it is already showing while
             // the user decides.
             this.Cursor = Cursors.WaitCursor;
@@ -234,7 +245,7 @@ namespace DraleNor.Admin
                 // Same "Name - IP" parsing as the filter button; the chosen reader is looked up
                 // again here rather than reused from the last listing, so switching the combo
                 // between filtering and deleting targets the newly selected reader.
-                string ipAddress = FaceReaderComboBox.SelectedItem.ToString().Split('-')[1].Trim();
+                string ipAddress = FaceReaderComboBox.SelectedItem.ToString().Split('-').Last().Trim();
 
                 var faceReader = new Model.FaceReader
                 {
@@ -312,15 +323,15 @@ namespace DraleNor.Admin
                         u.FaceRegistered.ToLower().Contains(filtro)
                     ).ToList();
 
-                // Asignamos la nueva lista filtrada
-                FaceReaderDataGrid.DataSource = listaFiltrada;
+                // Asignamos la nueva lista filtrada; un BindingList deja quitar filas al eliminar
+                FaceReaderDataGrid.DataSource = new BindingList<FaceReaderUser>(listaFiltrada);
                 // Columns are cleared and rebuilt after binding, because the grid would otherwise
-                // keep the columns of the DataTable bound by the filter button, whose names ("ID
-                // Usuario") differ from these ("UserId").
+                // keep the columns of the DataTable bound by the filter button. The id column keeps
+                // the name "ID Usuario", which the delete button reads.
                 FaceReaderDataGrid.Columns.Clear();
 
                 // Creamos las columnas manualmente si es necesario
-                FaceReaderDataGrid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "UserId", HeaderText = "ID Usuario", Name = "UserId" });
+                FaceReaderDataGrid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "UserId", HeaderText = "ID Usuario", Name = "ID Usuario" });
                 FaceReaderDataGrid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "Name", HeaderText = "Nombre", Name = "Name" });
                 FaceReaderDataGrid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "FaceRegistered", HeaderText = "Rostro Registrado", Name = "FaceRegistered" });
 
@@ -333,9 +344,8 @@ namespace DraleNor.Admin
 
         private void SearchFingerprintButton_Click(object sender, EventArgs e)
         {
-            // Works only on the snapshot taken in ShowRegisteredFingerprint; members deleted later
-            // remain searchable until that method runs again. A null UUID, Username, name or
-            // UserType in any entry makes this query throw.
+            // Works on the snapshot taken in ShowRegisteredFingerprint, which runs again after each
+            // delete. A null UUID, Username, name or UserType in any entry makes this query throw.
             string filtro = SearchFingerprintTextBox.Text.ToLower();
 
             // ✅ Usa la lista original, no el DataSource

@@ -199,6 +199,7 @@ namespace DraleNor.Admin
 
             // UserAdminGroupBox
             UserAdminGroupBox.BackColor = Color.White;
+            UserAdminGroupBox.Size = new Size(1300, 520);
             UserAdminGroupBox.Controls.Add(UserAdminDataGrid);
             UserAdminGroupBox.Controls.Add(IdTextBox);
             UserAdminGroupBox.Controls.Add(UsernameLabel);

@@ -220,8 +220,7 @@ namespace DraleNor.Admin
                     Name = "UUID"
                 });
 
-                // ExternalID is shown only for staff, so a search never restores it;
-                // GetSelectedUser does not read it either.
+                // ExternalID is shown only for staff; GetSelectedUser does not read it.
                 if (_user_type == "staff")
                 {
                     UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
@@ -507,6 +506,16 @@ namespace DraleNor.Admin
                 HeaderText = "UUID",
                 Name = "UUID"
             });
+
+            if (_user_type == "staff")
+            {
+                UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
+                {
+                    DataPropertyName = "ExternalID",
+                    HeaderText = "ID Externo",
+                    Name = "ExternalID"
+                });
+            }
 
             UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
             {

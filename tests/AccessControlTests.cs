@@ -70,6 +70,34 @@ namespace DraleNor.Admin.Tests
         }
 
         [Fact]
+        public void TwoReadersTouchedAtOnceOpenTheirOwnControllers()
+        {
+            using (var gateway = StandIn.Gateway())
+            using (var relay = new Relay())
+            using (var otherRelay = new Relay())
+            {
+                var controller = Prepare(gateway, relay);
+                controller.FingerprintReaderSerial = "LECTOR-A";
+                ControllerReleLogic.Instance.UpdateFingerprintReaderSerial(controller);
+                ControllerReleLogic.Instance.Save(new ControllerRele { Name = "Salida", Port = otherRelay.Port, BitsPerSecond = 9600 });
+                var other = ControllerReleLogic.Instance.ControllerReleList().Single(c => c.Name == "Salida");
+                other.FingerprintReaderSerial = "LECTOR-B";
+                ControllerReleLogic.Instance.UpdateFingerprintReaderSerial(other);
+                var mariaFinger = Readers.Finger(5);
+                UserLogic.Instance.Save(new User { UUID = "6f1c2a10-0003-4c1e-9a01-000000000003", Username = "maria.lopez", FirstName = "María", LastName = "López", FingerprintBase64 = Readers.TemplateOf(mariaFinger), UserType = "client" });
+                Ui.Run(() =>
+                {
+                    Open();
+                    Readers.Touch("LECTOR-A", AnaFinger);
+                    Readers.Touch("LECTOR-B", mariaFinger);
+                    Ui.WaitFor(() => relay.Received() == Relay.OpenThenClose && otherRelay.Received() == Relay.OpenThenClose, "the frames on both turnstiles");
+                    System.Threading.Thread.Sleep(1500);
+                    Assert.Equal((Relay.OpenThenClose, Relay.OpenThenClose), (relay.Received(), otherRelay.Received()));
+                });
+            }
+        }
+
+        [Fact]
         public void MembershipCodeOpensTheBarcodeReadersTurnstile()
         {
             using (var gateway = StandIn.Gateway())

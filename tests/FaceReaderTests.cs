@@ -121,5 +121,44 @@ namespace DraleNor.Admin.Tests
                 });
             }
         }
+
+        [Fact]
+        public void FaceReaderNamedWithHyphenIsListedAndUsersFoundBySearchAreDeleted()
+        {
+            Db.Reset();
+            using (var device = StandIn.FaceReader())
+            {
+                FaceReaderLogic.Instance.Save(new FaceReader { Name = "Entrada-Norte", IpAddress = "127.0.0.1", Port = device.Port, CommKey = 0 });
+                var czkem = new zkemkeeper.CZKEM();
+                Assert.True(czkem.Connect_Net("127.0.0.1", device.Port));
+                czkem.SSR_SetUserInfo(1, "101", "Ana Torres", "", 0, true);
+                czkem.SSR_SetUserInfo(1, "103", "María López", "", 0, true);
+                czkem.Disconnect();
+                Ui.Run(() =>
+                {
+                    var main = Ui.LogIn();
+                    Ui.Click(main, "RegisteredFingerprintBtn");
+                    var registered = (Form)main.PanelMain.Tag;
+                    var faces = Ui.Grid(registered, "FaceReaderDataGrid");
+                    Ui.Click(registered, "FilterByFaceReaderBtn");
+                    Assert.Equal("Selecciona un lector facial.", Ui.Messages.Last());
+
+                    Ui.Find<ComboBox>(registered, "FaceReaderComboBox").SelectedIndex = 0;
+                    Ui.Click(registered, "FilterByFaceReaderBtn");
+                    Assert.Equal(new[] { "101", "103" }, Ui.Column(faces, "ID Usuario"));
+
+                    Ui.Type(registered, "SearchTextBox", "lópez");
+                    Ui.Click(registered, "SearchButton");
+                    Ui.Select(faces, "ID Usuario", "103");
+                    Ui.Click(registered, "DeleteFromFaceReaderBtn");
+                    Assert.Equal(new[] { "Selecciona un lector facial.", "¿Desea eliminar los usuarios seleccionados del SpeedFace?", "Eliminación completada." }, Ui.Messages);
+                    Assert.Empty(Ui.Column(faces, "ID Usuario"));
+
+                    Ui.Click(registered, "FilterByFaceReaderBtn");
+                    Assert.Equal(new[] { "101" }, Ui.Column(faces, "ID Usuario"));
+                    Assert.Equal(new[] { "ID Usuario", "Nombre", "Rostro Registrado" }, faces.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                });
+            }
+        }
     }
 }

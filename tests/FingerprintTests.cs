@@ -79,6 +79,8 @@ namespace DraleNor.Admin.Tests
                     Ui.Click(registered, "DeleteBtn");
                     Assert.Empty(Ui.Column(fingerprints, "FirstName"));
                     Assert.Empty(UserLogic.Instance.UserList());
+                    Ui.Click(registered, "SearchFingerprintButton");
+                    Assert.Empty(Ui.Column(fingerprints, "FirstName"));
                 });
             }
         }

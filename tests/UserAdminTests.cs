@@ -37,6 +37,7 @@ namespace DraleNor.Admin.Tests
 
                 var grid = Ui.Grid(screen, "UserAdminDataGrid");
                 Assert.Equal(new[] { "admin", "recepcion" }, Ui.Column(grid, "Username"));
+                Assert.True(grid.Right < grid.Parent.Width, "the list lies inside the screen");
                 Assert.True(CanLogIn("recepcion", "clave1"));
 
                 Ui.Select(grid, "Username", "recepcion");

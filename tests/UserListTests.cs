@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using DraleNor.Admin.Logic;
 using DraleNor.Admin.Model;
@@ -39,6 +40,7 @@ namespace DraleNor.Admin.Tests
                     Ui.Type(staff, "SearchTextBox", "sofía");
                     Ui.Click(staff, "SearchButton");
                     Assert.Equal(new[] { "Sofía" }, Ui.Column(grid, "Nombre"));
+                    Assert.Contains("ID Externo", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 });
             }
         }
