@@ -213,78 +213,7 @@ namespace DraleNor.Admin
                 UsersGridView.Columns.Clear();
 
                 // Agregar columnas con nombre de propiedad como DataPropertyName
-                UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                {
-                    DataPropertyName = "UUID",
-                    HeaderText = "UUID",
-                    Name = "UUID"
-                });
-
-                // ExternalID is shown only for staff; GetSelectedUser does not read it.
-                if (_user_type == "staff")
-                {
-                    UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                    {
-                        DataPropertyName = "ExternalID",
-                        HeaderText = "ID Externo",
-                        Name = "ExternalID"
-                    });
-                }
-
-                UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                {
-                    DataPropertyName = "Usuario",
-                    HeaderText = "Usuario",
-                    Name = "Usuario"
-                });
-
-                UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                {
-                    DataPropertyName = "Nombre",
-                    HeaderText = "Nombre",
-                    Name = "Nombre"
-                });
-
-                UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                {
-                    DataPropertyName = "Apellido",
-                    HeaderText = "Apellido",
-                    Name = "Apellido"
-                });
-
-                if (_user_type == "client")
-                {
-                    UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                    {
-                        DataPropertyName = "CodigoMembresia",
-                        HeaderText = "Código de membresia",
-                        Name = "CodigoMembresia"
-                    });
-
-                    UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                    {
-                        DataPropertyName = "Estado",
-                        HeaderText = "Estado",
-                        Name = "Estado"
-                    });
-                }
-
-                if (_user_type == "staff")
-                {
-                    UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                    {
-                        DataPropertyName = "TipoUsuario",
-                        HeaderText = "Tipo de Usuario",
-                        Name = "TipoUsuario"
-                    });
-                }
-
-                UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
-                {
-                    DataPropertyName = "Huella",
-                    HeaderText = "Huella",
-                    Name = "Huella"
-                });
+                AddColumns();
             }
             catch (Exception ex)
             {
@@ -494,12 +423,19 @@ namespace DraleNor.Admin
                 u.TipoUsuario.ToLower().Contains(filtro)
             ).ToList();
 
-            // Rebinding replaces the columns, so the same set is rebuilt below. Names must stay
-            // "UUID", "Usuario", "Nombre", "Apellido" and "Huella" because GetSelectedUser looks
-            // cells up by those names.
+            // Rebinding replaces the columns, so AddColumns builds the list's set again. Names must
+            // stay "UUID", "Usuario", "Nombre", "Apellido" and "Huella" because GetSelectedUser
+            // looks cells up by those names.
             UsersGridView.DataSource = resultado;
             UsersGridView.Columns.Clear();
+            AddColumns();
+        }
 
+        /// <summary>
+        /// The list's columns, for the whole list and for a search alike.
+        /// </summary>
+        private void AddColumns()
+        {
             UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
             {
                 DataPropertyName = "UUID",
@@ -507,6 +443,7 @@ namespace DraleNor.Admin
                 Name = "UUID"
             });
 
+            // ExternalID is shown only for staff; GetSelectedUser does not read it.
             if (_user_type == "staff")
             {
                 UsersGridView.Columns.Add(new DataGridViewTextBoxColumn
