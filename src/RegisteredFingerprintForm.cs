@@ -117,17 +117,27 @@ namespace DraleNor.Admin
             return item;
         }
 
-        private void FilterByFaceReaderBtn_Click(object sender, EventArgs e)
+        /// <summary>
+        /// The IP of the reader chosen in the combo, or null after telling the user that none is.
+        /// </summary>
+        private string SelectedFaceReaderIp()
         {
             if (FaceReaderComboBox.SelectedItem == null || !FaceReaderComboBox.Enabled)
             {
                 MessageBox.Show("Selecciona un lector facial.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                return null;
             }
 
             // The combo item text is "Name - IP"; the IP is the part after the last '-', since
             // the reader name may hold hyphens too.
-            string ipAddress = FaceReaderComboBox.SelectedItem.ToString().Split('-').Last().Trim();
+            return FaceReaderComboBox.SelectedItem.ToString().Split('-').Last().Trim();
+        }
+
+        private void FilterByFaceReaderBtn_Click(object sender, EventArgs e)
+        {
+            string ipAddress = SelectedFaceReaderIp();
+            if (ipAddress == null)
+                return;
 
             var faceReader = new Model.FaceReader
             {
@@ -226,11 +236,9 @@ namespace DraleNor.Admin
                 return;
             }
 
-            if (FaceReaderComboBox.SelectedItem == null || !FaceReaderComboBox.Enabled)
-            {
-                MessageBox.Show("Selecciona un lector facial.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            string ipAddress = SelectedFaceReaderIp();
+            if (ipAddress == null)
                 return;
-            }
 
             // The wait cursor is set before the confirmation box, so it is already showing while
             // the user decides.
@@ -242,11 +250,9 @@ namespace DraleNor.Admin
                 // Inicializamos el objeto zkemkeeper
                 zkemkeeper.CZKEM czkem = new zkemkeeper.CZKEM();
 
-                // Same "Name - IP" parsing as the filter button; the chosen reader is looked up
-                // again here rather than reused from the last listing, so switching the combo
-                // between filtering and deleting targets the newly selected reader.
-                string ipAddress = FaceReaderComboBox.SelectedItem.ToString().Split('-').Last().Trim();
-
+                // The chosen reader is looked up again here rather than reused from the last
+                // listing, so switching the combo between filtering and deleting targets the newly
+                // selected reader.
                 var faceReader = new Model.FaceReader
                 {
                     IpAddress = ipAddress
