@@ -31,7 +31,8 @@ namespace DraleNor.Admin
         public CaptureFormAccessControl()
         {
             InitializeComponent();
-            clearScreenTimer = new Timer();
+            // In the designer's container, so that disposing the form stops and disposes the timer too.
+            clearScreenTimer = new Timer(components);
             clearScreenTimer.Interval = ClearDelay;
             clearScreenTimer.Tick += ClearScreenTimer_Tick;
         }
@@ -394,8 +395,10 @@ namespace DraleNor.Admin
             // Stopping here makes the timer one-shot. It runs again only when a new check-in
             // restarts it.
             clearScreenTimer.Stop();
-            // Clears the fingerprint scan and shows the logo panel again over the member data.
+            // Clears (and disposes) the fingerprint scan and shows the logo panel again over the member data.
+            Image scan = Picture.Image;
             Picture.Image = null;
+            scan?.Dispose();
             StatusLine.Text = "Ready";
             CompanyDataPanel.Visible = true;
         }
@@ -471,8 +474,12 @@ namespace DraleNor.Admin
             {
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    // A resized copy is made so the scan fills the box at its current size.
+                    // A resized copy is made so the scan fills the box at its current size; the scan
+                    // and the copy shown before are disposed.
+                    Image previous = Picture.Image;
                     Picture.Image = new Bitmap(bitmap, Picture.Size);// fit the image into the picture box
+                    previous?.Dispose();
+                    bitmap.Dispose();
                 }));
             }
             catch (Exception)

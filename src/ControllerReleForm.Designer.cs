@@ -90,6 +90,7 @@ namespace DraleNor.Admin
             this.ControllerReleDataGrid.RowTemplate.Height = 24;
             this.ControllerReleDataGrid.Size = new System.Drawing.Size(1070, 384);
             this.ControllerReleDataGrid.TabIndex = 0;
+            this.ControllerReleDataGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.ControllerReleDataGrid_CellFormatting);
             // 
             // PortTextBox
             // 

@@ -91,27 +91,26 @@ namespace DraleNor.Admin
                 HeaderText = "Dispositivo vinculado",
                 Name = "DispositivoVinculado"
             });
+        }
 
+        // The "DispositivoVinculado" column has no DataPropertyName, so its text comes only from
+        // this handler, subscribed once in the designer; it runs for every cell and reads the row's
+        // bound ControllerRele before checking the column.
+        private void ControllerReleDataGrid_CellFormatting(object s, DataGridViewCellFormattingEventArgs e)
+        {
+            var c = (ControllerRele)ControllerReleDataGrid.Rows[e.RowIndex].DataBoundItem;
 
-            // The "DispositivoVinculado" column has no DataPropertyName, so its text comes only
-            // from this handler; it runs for every cell and reads the row's bound ControllerRele
-            // before checking the column.
-            ControllerReleDataGrid.CellFormatting += (s, e) =>
+            if (ControllerReleDataGrid.Columns[e.ColumnIndex].Name == "DispositivoVinculado")
             {
-                var c = (ControllerRele)ControllerReleDataGrid.Rows[e.RowIndex].DataBoundItem;
+                // A controller counts as linked when either barcode reader field is set; the
+                // fingerprint and face reader fields are not considered here.
+                bool linked =
+                    !string.IsNullOrEmpty(c.BarcodeReaderVID) ||
+                    !string.IsNullOrEmpty(c.BarcodeReaderPID);
 
-                if (ControllerReleDataGrid.Columns[e.ColumnIndex].Name == "DispositivoVinculado")
-                {
-                    // A controller counts as linked when either barcode reader field is set; the
-                    // fingerprint and face reader fields are not considered here.
-                    bool linked =
-                        !string.IsNullOrEmpty(c.BarcodeReaderVID) ||
-                        !string.IsNullOrEmpty(c.BarcodeReaderPID);
-
-                    e.Value = linked ? "Sí" : "No";
-                    e.FormattingApplied = true;
-                }
-            }; 
+                e.Value = linked ? "Sí" : "No";
+                e.FormattingApplied = true;
+            }
         }
 
         private void CleanFormBtn_Click(object sender, EventArgs e)

@@ -55,7 +55,7 @@ namespace DraleNor.Admin
             ExportProgressBar.Value = 0;
             foreach (var user in _users)
             {
-                // The reader numbers its users with digits only (RegisteredFingerprintForm reads them back as int).
+                // Readers number their users with digits by default, so a non-numeric external ID is skipped.
                 if (!int.TryParse(user.ExternalID, out _))
                     skipped++;
                 else if (dispositivo.Device.SSR_SetUserInfo(machineNumber, user.ExternalID, (user.Nombre + " " + user.Apellido).Trim(), "", 0, true))

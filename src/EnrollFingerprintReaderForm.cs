@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using DPFP.Capture;
@@ -33,6 +34,8 @@ namespace DraleNor.Admin
         {
             InitializeComponent();
             this.Load += EnrollFingerprintReaderForm_Load;
+            // Closing with the window's own button stops capture too, so no touch reaches a closed form.
+            this.FormClosed += (s, e) => DetenerCaptura();
             _controllerId = ControllerId;
             // The designer text already ends in a space, so a name "Sala 1" shows as
             // "Controladora:  Sala 1" with two spaces.
@@ -104,8 +107,7 @@ namespace DraleNor.Admin
                         ControllerRele cr = new ControllerRele();
                         cr.Id = _controllerId;
                         cr.FingerprintReaderSerial = _ultimoSerial;
-                        // On a false return no label changes: the form still reads "waiting" even
-                        // though capture has stopped.
+                        // A false return means the controller no longer exists.
                         if (ControllerReleLogic.Instance.UpdateFingerprintReaderSerial(cr))
                         {
                             FingerprintReaderStateLabel.Text = "Estado: lector vinculado";
@@ -113,12 +115,20 @@ namespace DraleNor.Admin
                             RichMessageBox.Text = "Huella detectada, puede retirar su dedo del lector.\n" +
                                                   "Se ha vinculado el lector correctamente a la controladora.";
                         }
+                        else
+                        {
+                            FingerprintReaderStateLabel.Text = "Estado: error";
+                            RichMessageBox.Text = "No se encontró la controladora; el lector no se vinculó.";
+                        }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         FingerprintReaderStateLabel.Text = "Estado: error";
                         FingerprintReaderSerial.Text = "Lector: " + _ultimoSerial;
-                        RichMessageBox.Text = "El lector ya se encuentra vinculado a otra controladora.";
+                        // Only the UNIQUE serial column refuses a reader linked to another controller.
+                        RichMessageBox.Text = ex is SQLiteException sqlEx && sqlEx.ResultCode == SQLiteErrorCode.Constraint
+                            ? "El lector ya se encuentra vinculado a otra controladora."
+                            : "No se pudo vincular el lector: " + ex.Message;
                     }
                 }
                 else

@@ -281,7 +281,7 @@ namespace DraleNor.Admin
 
     public class FaceReaderUser
     {
-        public int UserId { get; set; }
+        public string UserId { get; set; }
         public string Name { get; set; }
         public string FaceRegistered { get; set; }
     }

@@ -207,7 +207,7 @@ namespace DraleNor.Admin
                         tablaUsuarios.Rows.Add(dwEnrollNumber, name, rostroRegistrado);
                         this.originalUserList.Add(new FaceReaderUser
                         {
-                            UserId = int.Parse(dwEnrollNumber),
+                            UserId = dwEnrollNumber,
                             Name = name,
                             FaceRegistered = rostroRegistrado
                         });

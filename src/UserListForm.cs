@@ -349,12 +349,12 @@ namespace DraleNor.Admin
                 return null;
             }
 
-            // Only the columns shown in every mode are read back, so ExternalID, Estado and
-            // CodigoMembresia stay null in the returned record and go as null in the fingerprint
-            // upload.
+            // The columns shown in every mode are read back, and ExternalID, which the fingerprint
+            // upload sends, from the bound record; Estado and CodigoMembresia stay null.
             return new UsuarioTabla
             {
                 UUID = fila.Cells["UUID"].Value.ToString() ?? "",
+                ExternalID = (fila.DataBoundItem as UsuarioTabla)?.ExternalID,
                 Usuario = fila.Cells["Usuario"].Value.ToString() ?? "",
                 Nombre = fila.Cells["Nombre"].Value.ToString() ?? "",
                 Apellido = fila.Cells["Apellido"].Value.ToString() ?? "",
@@ -400,6 +400,7 @@ namespace DraleNor.Admin
                         cap.ShowDialog();
                     }
                 }
+                cap.Dispose();
             }
         }
 
@@ -443,7 +444,7 @@ namespace DraleNor.Admin
                 Name = "UUID"
             });
 
-            // ExternalID is shown only for staff; GetSelectedUser does not read it.
+            // ExternalID is shown only for staff.
             if (_user_type == "staff")
             {
                 UsersGridView.Columns.Add(new DataGridViewTextBoxColumn

@@ -47,6 +47,7 @@ CREATE TABLE IF NOT EXISTS User (
     user_type TEXT
 );
 
--- Primer administrador (usuario admin, contraseña admin), solo mientras no haya ninguno.
+-- Primer administrador (usuario admin, contraseña admin), solo mientras no haya ninguno; al iniciar, el
+-- programa guarda su contraseña como hash (UserAdminLogic.HashPlainPasswords).
 INSERT INTO UserAdmin (username, password)
 SELECT 'admin', 'admin' WHERE NOT EXISTS (SELECT 1 FROM UserAdmin);

@@ -106,6 +106,19 @@ namespace DraleNor.Admin.Tests
                 });
                 Assert.Equal(new[] { "LECTOR-7", "" }, Ui.Column(grid, "FingerprintReaderSerial"));
 
+                // Closed with the window's own button, the dialog no longer takes touches.
+                Link("Salida", "link", select =>
+                {
+                    Ui.When<EnrollFingerprintReaderForm>(enroll => enroll.Close());
+                    Ui.Click(select, "FingerprintReaderBtn");
+                });
+                Readers.Touch("LECTOR-8", Readers.Finger(2));
+                for (int i = 0; i < 75; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                string reader = System.IO.Path.Combine(DPFP.Capture.Capture.ReadersFolder, "LECTOR-8");
+                Assert.Single(System.IO.Directory.GetFiles(reader));
+                System.IO.Directory.Delete(reader, true);
+                Assert.Equal(new[] { "LECTOR-7", "" }, Ui.Column(grid, "FingerprintReaderSerial"));
+
                 // One fingerprint reader opens one controller's turnstile.
                 Link("Salida", "link", select =>
                 {

@@ -133,6 +133,7 @@ namespace DraleNor.Admin.Tests
                 Assert.True(czkem.Connect_Net("127.0.0.1", device.Port));
                 czkem.SSR_SetUserInfo(1, "101", "Ana Torres", "", 0, true);
                 czkem.SSR_SetUserInfo(1, "103", "María López", "", 0, true);
+                czkem.SSR_SetUserInfo(1, "E-7", "Visitante", "", 0, true);
                 czkem.Disconnect();
                 Ui.Run(() =>
                 {
@@ -145,7 +146,7 @@ namespace DraleNor.Admin.Tests
 
                     Ui.Find<ComboBox>(registered, "FaceReaderComboBox").SelectedIndex = 0;
                     Ui.Click(registered, "FilterByFaceReaderBtn");
-                    Assert.Equal(new[] { "101", "103" }, Ui.Column(faces, "ID Usuario"));
+                    Assert.Equal(new[] { "101", "103", "E-7" }, Ui.Column(faces, "ID Usuario"));
 
                     Ui.Type(registered, "SearchTextBox", "lópez");
                     Ui.Click(registered, "SearchButton");
@@ -155,7 +156,7 @@ namespace DraleNor.Admin.Tests
                     Assert.Empty(Ui.Column(faces, "ID Usuario"));
 
                     Ui.Click(registered, "FilterByFaceReaderBtn");
-                    Assert.Equal(new[] { "101" }, Ui.Column(faces, "ID Usuario"));
+                    Assert.Equal(new[] { "101", "E-7" }, Ui.Column(faces, "ID Usuario"));
                     Assert.Equal(new[] { "ID Usuario", "Nombre", "Rostro Registrado" }, faces.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 });
             }

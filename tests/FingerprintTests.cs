@@ -12,11 +12,11 @@ namespace DraleNor.Admin.Tests
     {
         private const string AnaUuid = "6f1c2a10-0001-4c1e-9a01-000000000001";
 
-        private static Form OpenClients(MainForm main)
+        private static Form OpenClients(MainForm main, string button = "ClientsBtn", int count = 4)
         {
-            Ui.Click(main, "ClientsBtn");
+            Ui.Click(main, button);
             var clients = (Form)main.PanelMain.Tag;
-            Ui.WaitFor(() => Ui.Column(Ui.Grid(clients, "UsersGridView"), "Nombre").Count == 4, "the clients");
+            Ui.WaitFor(() => Ui.Column(Ui.Grid(clients, "UsersGridView"), "Nombre").Count == count, "the list");
             return clients;
         }
 
@@ -81,6 +81,33 @@ namespace DraleNor.Admin.Tests
                     Assert.Empty(UserLogic.Instance.UserList());
                     Ui.Click(registered, "SearchFingerprintButton");
                     Assert.Empty(Ui.Column(fingerprints, "FirstName"));
+                });
+            }
+        }
+
+        [Fact]
+        public void StaffFingerprintIsRegisteredKeepingTheExternalId()
+        {
+            Db.Reset();
+            using (var gateway = StandIn.Gateway())
+            {
+                Ui.UseGateway(gateway);
+                Ui.Run(() =>
+                {
+                    var staff = OpenClients(Ui.LogIn(), "StaffBtn", 2);
+                    var grid = Ui.Grid(staff, "UsersGridView");
+                    Ui.Select(grid, "Nombre", "Carlos");
+                    Ui.When<CaptureFingerprintForm>(capture =>
+                    {
+                        for (int i = 0; i < Enrollment.SamplesNeeded; i++)
+                            Readers.TouchAndWait("LECTOR-1", Readers.Finger(6));
+                        Ui.WaitForMessage("Huella registrada correctamente");
+                        capture.Close();
+                    });
+                    Ui.Click(staff, "RegisterFingerprintBtn");
+
+                    Ui.WaitFor(() => Ui.Column(grid, "Huella").SequenceEqual(new[] { "Sí", "No" }), "Carlos's fingerprint on the gateway");
+                    Assert.Equal(new[] { "201", "202" }, Ui.Column(grid, "ExternalID"));
                 });
             }
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using DraleNor.Admin.Logic;
 using DraleNor.Admin.Model;
@@ -39,6 +40,9 @@ namespace DraleNor.Admin.Tests
                 Assert.Equal(new[] { "admin", "recepcion" }, Ui.Column(grid, "Username"));
                 Assert.True(grid.Right < grid.Parent.Width, "the list lies inside the screen");
                 Assert.True(CanLogIn("recepcion", "clave1"));
+                // The database holds salted hashes, never the passwords themselves.
+                var stored = UserAdminLogic.Instance.UserAdminList().Select(u => u.Password).ToList();
+                Assert.Empty(stored.Intersect(new[] { "admin", "clave1" }));
 
                 Ui.Select(grid, "Username", "recepcion");
                 Ui.Click(screen, "DeleteUserAdminBtn");

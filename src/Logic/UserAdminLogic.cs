@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data.SQLite;
+using System.Linq;
+using System.Security.Cryptography;
 using DraleNor.Admin.Model;
 
 namespace DraleNor.Admin.Logic
@@ -10,6 +12,8 @@ namespace DraleNor.Admin.Logic
     {
         private static UserAdminLogic _instance = null;
         private static string connectionString = ConfigurationManager.ConnectionStrings["cadena"].ConnectionString;
+        // Marca una contraseña guardada como hash PBKDF2 con sal; sin ella, la contraseña sigue en texto plano.
+        private const string HashPrefix = "PBKDF2$";
 
         public static UserAdminLogic Instance
         {
@@ -55,7 +59,7 @@ namespace DraleNor.Admin.Logic
                 SQLiteCommand cmd = new SQLiteCommand(query, conn);
                 cmd.Parameters.Add(new SQLiteParameter("id", obj.Id));
                 cmd.Parameters.Add(new SQLiteParameter("username", obj.Username));
-                cmd.Parameters.Add(new SQLiteParameter("password", obj.Password));
+                cmd.Parameters.Add(new SQLiteParameter("password", HashPassword(obj.Password)));
                 cmd.CommandType = System.Data.CommandType.Text;
 
                 if (cmd.ExecuteNonQuery() < 1)
@@ -75,12 +79,20 @@ namespace DraleNor.Admin.Logic
             {
                 conn.Open();
 
-                using (SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(1) FROM UserAdmin WHERE username=@username AND password=@password", conn))
+                using (SQLiteCommand cmd = new SQLiteCommand("SELECT password FROM UserAdmin WHERE username=@username", conn))
                 {
                     cmd.Parameters.AddWithValue("@username", obj.Username);
-                    cmd.Parameters.AddWithValue("@password", obj.Password);
 
-                    if (Convert.ToInt32(cmd.ExecuteScalar()) == 1) // Usuario encontrado
+                    int found = 0;
+                    using (SQLiteDataReader dr = cmd.ExecuteReader())
+                    {
+                        while (dr.Read())
+                        {
+                            if (VerifyPassword(obj.Password, dr["password"].ToString())) found++;
+                        }
+                    }
+
+                    if (found == 1) // Usuario encontrado
                     {
                         rspta = true;
                     }
@@ -144,6 +156,48 @@ namespace DraleNor.Admin.Logic
             }
 
             return list;
+        }
+
+        /// <summary>
+        /// Guarda como hash las contraseñas que siguen en texto plano: la del primer administrador
+        /// de schema.sql y las de una base de datos anterior.
+        /// </summary>
+        public void HashPlainPasswords()
+        {
+            foreach (UserAdmin user in UserAdminList().Where(u => u.Password != "" && !u.Password.StartsWith(HashPrefix)))
+            {
+                Save(user);
+            }
+        }
+
+        /// <summary>
+        /// La forma guardada: el prefijo y, en base64, una sal aleatoria seguida del hash PBKDF2
+        /// (SHA-256) de la contraseña.
+        /// </summary>
+        private static string HashPassword(string password, byte[] salt = null)
+        {
+            if (salt == null)
+            {
+                salt = new byte[16];
+                using (var random = RandomNumberGenerator.Create())
+                {
+                    random.GetBytes(salt);
+                }
+            }
+
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password, salt, 100000, HashAlgorithmName.SHA256))
+            {
+                return HashPrefix + Convert.ToBase64String(salt.Concat(pbkdf2.GetBytes(32)).ToArray());
+            }
+        }
+
+        private static bool VerifyPassword(string password, string stored)
+        {
+            if (!stored.StartsWith(HashPrefix))
+                return false;
+
+            byte[] salt = Convert.FromBase64String(stored.Substring(HashPrefix.Length)).Take(16).ToArray();
+            return HashPassword(password, salt) == stored;
         }
     }
 }

@@ -3,7 +3,7 @@
 members and staff in memory, loaded at start from a JSON data file, and answers the two calls the admin
 program makes:
   GET /api/user/fingerprint/?user_type=client|staff   members (user_type.name "Cliente") or staff; all without it
-  PUT /api/user/fingerprint/{uuid}/                   stores base64_fingerprint on that user
+  PUT /api/user/fingerprint/{uuid}/                   stores the fields sent (base64_fingerprint required) on that user
 Every request needs the header Authorization equal to the key given at start.
 
   python3 gateway.py [--port 8443] [--key clave-demo] [--data users.json]    (port 0 takes a free port)
@@ -71,7 +71,7 @@ class Handler(BaseHTTPRequestHandler):
             body = {}
         if not body.get("base64_fingerprint"):
             return self.answer(400, {"detail": "base64_fingerprint is required"})
-        user["base64_fingerprint"] = body["base64_fingerprint"]
+        user.update(body)
         self.answer(200, user)
 
 
