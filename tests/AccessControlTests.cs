@@ -147,7 +147,8 @@ namespace DraleNor.Admin.Tests
                     Assert.Equal("Entrenador", Ui.Find<TextBox>(screen, "UserStatus").Text);
                     Ui.WaitFor(() => relay.Received() == Relay.OpenThenClose, "the turnstile frames");
                     screen.Close();
-                    Assert.Equal("attendance of 201 sent to 0 client(s)", device.Command("att 201"));
+                    // The device drops the closed connection when it reads its end, a moment later.
+                    Ui.WaitFor(() => device.Command("att 201") == "attendance of 201 sent to 0 client(s)", "the reader to drop the screen");
                 });
             }
         }
